@@ -35,7 +35,6 @@ public static class Host {
 	}
 
 	static void Do (string[] words) {
-		string rest = string.Join (" ", words.Skip (2));
 		switch (words[0]) {
 		case "add":
 			Add (typeof(LerpChecker).Assembly.GetType (words[1]) ?? throw new Exception ("no script " + words[1]));
@@ -44,6 +43,7 @@ public static class Host {
 			Set (words[1], words.Skip (2).ToArray ());
 			break;
 		case "pref":
+			string rest = string.Join (" ", words.Skip (2));
 			if (words.Length == 2)
 				Console.WriteLine (words[1] + " = " + (PlayerPrefs.GetString (words[1], null) ?? (PlayerPrefs.HasKey (words[1]) ? "" + PlayerPrefs.GetInt (words[1], 0) : "(unset)")));
 			else if (int.TryParse (rest, out int value))
@@ -115,24 +115,22 @@ public static class Host {
 			owner = null;
 			names = names.Skip (1).ToArray ();
 		}
-		for (int i = 0; i < names.Length; i++) {
-			MemberInfo member = Member (type, names[i]) ?? throw new Exception ("no field " + names[i]);
-			var field = member as FieldInfo;
-			var property = member as PropertyInfo;
-			if (i < names.Length - 1) {
-				owner = field != null ? field.GetValue (owner) : property.GetValue (owner);
-				type = owner.GetType ();
-				continue;
-			}
-			Type valueType = field != null ? field.FieldType : property.PropertyType;
-			object parsed = valueType == typeof(Color)
-				? new Color (float.Parse (value[0]), float.Parse (value[1]), float.Parse (value[2]), float.Parse (value[3]))
-				: Convert.ChangeType (value[0], valueType);
-			if (field != null)
-				field.SetValue (owner, parsed);
-			else
-				property.SetValue (owner, parsed);
+		for (int i = 0; i < names.Length - 1; i++) {
+			MemberInfo step = Member (type, names[i]) ?? throw new Exception ("no field " + names[i]);
+			owner = step is FieldInfo stepField ? stepField.GetValue (owner) : ((PropertyInfo)step).GetValue (owner);
+			type = owner.GetType ();
 		}
+		MemberInfo member = Member (type, names[^1]) ?? throw new Exception ("no field " + names[^1]);
+		var field = member as FieldInfo;
+		var property = member as PropertyInfo;
+		Type valueType = field != null ? field.FieldType : property.PropertyType;
+		object parsed = valueType == typeof(Color)
+			? new Color (float.Parse (value[0]), float.Parse (value[1]), float.Parse (value[2]), float.Parse (value[3]))
+			: Convert.ChangeType (value[0], valueType);
+		if (field != null)
+			field.SetValue (owner, parsed);
+		else
+			property.SetValue (owner, parsed);
 	}
 
 	static MemberInfo Member (Type type, string name) {
